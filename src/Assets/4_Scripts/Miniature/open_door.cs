@@ -20,7 +20,7 @@ public class open_door : MonoBehaviour
 
     }
 
-    IEnumerable open()
+    IEnumerator open()
     {
         if (transform.position.x < -6.9)
         {

@@ -20,4 +20,9 @@ public class SceneMove : MonoBehaviour
     {
         SceneManager.LoadScene("title");
     }
+
+    public void MainMove() 
+    {
+        SceneManager.LoadScene("main");
+    }
 }
