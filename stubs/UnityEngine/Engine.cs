@@ -12,13 +12,13 @@ namespace UnityEngine
     {
         internal static Action<string> scenes;                                  //シーンを組み立てるホストの処理
         internal static List<GameObject> objects = new List<GameObject>();     //シーン上のオブジェクト
-        internal static List<(Object obj, float at)> destroys = new List<(Object, float)>();
+        internal static List<(Object obj, double at)> destroys = new List<(Object, double)>();
         internal static string nextScene;
         static List<Routine> routines = new List<Routine>();
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
         static int frame;
 
-        class Routine { public MonoBehaviour owner; public IEnumerator body; public float at; public int frame; }
+        class Routine { public MonoBehaviour owner; public IEnumerator body; public double at; public int frame; }
 
         internal static IEnumerable<GameObject> Active() => objects.Where(g => g.activeInHierarchy);
         internal static IEnumerable<GameObject> Tree(GameObject g) => g.transform.children.SelectMany(c => Tree(c.gameObject)).Prepend(g);
@@ -44,14 +44,16 @@ namespace UnityEngine
             foreach (var b in live.Where(b => !b.started)) { b.started = true; Call(b, "Start"); }
             foreach (var b in live.Where(Alive)) Call(b, "Update");
             foreach (var r in routines.ToList())
-                if (r.frame < frame && Time.time >= r.at && Alive(r.owner)) Step(r);
+                if (r.frame < frame && Due(r.at) && Alive(r.owner)) Step(r);
             Triggers();
-            foreach (var d in destroys.Where(d => Time.time >= d.at).ToList()) { destroys.Remove(d); Kill(d.obj); }
+            foreach (var d in destroys.Where(d => Due(d.at)).ToList()) { destroys.Remove(d); Kill(d.obj); }
             routines.RemoveAll(r => r.owner.destroyed);
             Input.escape = Input.button = false;
             frame++;
             if (nextScene != null) { Load(nextScene); nextScene = null; }
         }
+
+        static bool Due(double at) => Time.time + 1e-6 >= at;  //1/60 秒の積み重ねの誤差を許す
 
         static bool Alive(MonoBehaviour b) => !b.destroyed && b.gameObject.activeInHierarchy;
 
@@ -117,7 +119,7 @@ namespace UnityEngine
     {
         public static float deltaTime;
         public static float timeScale = 1;
-        internal static float time;
+        internal static double time;
     }
 
     public enum KeyCode { Escape }
