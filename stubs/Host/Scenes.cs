@@ -105,7 +105,7 @@ public static class Scenes
         var job = Window("job_c", typeof(CloseSubCanvas));
         job.gameObject.AddComponent<des_obj>();
         Button<OpenSubCanvas>("job_b", menu)._canvas = job;
-        var jobs = Obj("job", parent: job.gameObject).AddComponent<Canvas>();
+        var jobs = Obj("job", parent: job.gameObject).transform;
 
         //発注(食品は画面上のスキャナーの周りに出る)
         var store = Window("store_c", typeof(CloseSubSubCanvas));
