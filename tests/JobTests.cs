@@ -155,6 +155,7 @@ public class JobTests
         Assert.Null(Find("car_l"));
         var cars = Engine.Active().Where(g => g.name == "newcar(Clone)").Select(g => g.GetComponent<car_setting>().isRightMove);
         Assert.Equal(new[] { true, false }, cars.OrderBy(r => !r));
+        Assert.Equal(2, Count("kouji_c(Clone)"));
         Assert.True(Find("AfterCar").GetComponent<Image>().color.a > 0);
         Assert.NotEqual(0, Find("Penki").transform.right.y);
         Run("wait 3");
@@ -189,13 +190,13 @@ public class JobTests
         Run("wait 4.9");
         Assert.Equal(0, GameManager.money);
         Run("wait 0.2");
-        Assert.Equal(30, GameManager.money);
+        Assert.Equal(25, GameManager.money);
         GM.paynum = -5;
         Run("wait 5");
-        Assert.Equal(30, GameManager.money);
+        Assert.Equal(25, GameManager.money);
         GM.paynum = 15;
         Run("wait 5");
-        Assert.Equal(40, GameManager.money);
+        Assert.Equal(30, GameManager.money);
     }
 
     [Fact]

@@ -156,6 +156,7 @@ public static class Scenes
         kouji.AfterCar.color = new Color(1, 1, 1, 0);
         kouji.Penki = Obj("Penki", parent: kouji.gameObject);
         var newcar = Prefab("newcar").AddComponent<car_setting>();
+        (newcar.newcar, newcar.kouji) = (newcar.gameObject, kouji.GetComponent<Canvas>());
         foreach (var (name, x, z, right) in new[] { ("car_r", -20f, -14f, true), ("car_l", 20f, -18f, false) })
         {
             var car = Obj(name, x, -8.45f, z).AddComponent<car_setting>();

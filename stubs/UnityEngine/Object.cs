@@ -15,7 +15,7 @@ namespace UnityEngine
         public static bool operator ==(Object a, Object b) => Null(a) ? Null(b) : !Null(b) && ReferenceEquals(a, b);
         public static bool operator !=(Object a, Object b) => !(a == b);
 
-        // 子も含めて複製し、複製内を指す参照は複製先に付け替える
+        // 子も含めて複製し、複製内を指す参照は複製先に付け替える(スクリプトの非公開フィールドは保存されないので複製しない)
         public static T Instantiate<T>(T original) where T : Object
         {
             if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
@@ -24,7 +24,7 @@ namespace UnityEngine
             Copy(source, null, map).name = source.name + "(Clone)";
             foreach (var pair in map.Where(p => p.Key is Component && !(p.Key is Transform)))
                 for (var t = pair.Key.GetType(); t != typeof(Component) && t != typeof(MonoBehaviour); t = t.BaseType)
-                    foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Where(f => f.IsPublic || t.Assembly == typeof(Object).Assembly))
                     {
                         var v = f.GetValue(pair.Key);
                         f.SetValue(pair.Value, v != null && map.TryGetValue(v, out var m) ? m : v);

@@ -50,6 +50,7 @@ public class car_setting : MonoBehaviour
             GameObject Obj =(GameObject)Instantiate(newcar);
             Obj.transform.position = mypos;
             Obj.GetComponent<car_setting>().isRightMove = isRightMove;
+            Obj.GetComponent<car_setting>().isStopCar = true;
             Destroy(gameObject);
             Invoke("candes",1);
         }

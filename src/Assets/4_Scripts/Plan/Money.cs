@@ -25,43 +25,43 @@ public class Money : MonoBehaviour
         {
             yield return new WaitForSeconds(5f);
 
-            if (GameManager.Instance.paynum < 0 && GameManager.Instance.paynum < 10)
+            if (GameManager.Instance.paynum < 10)
             {
                 GameManager.Instance.payment = 0;
             }
-            else if (GameManager.Instance.paynum < 10 && GameManager.Instance.paynum < 20)
+            else if (GameManager.Instance.paynum >= 10 && GameManager.Instance.paynum < 20)
             {
                 GameManager.Instance.payment = 5;
             }
-            else if (GameManager.Instance.paynum < 20 && GameManager.Instance.paynum < 30)
+            else if (GameManager.Instance.paynum >= 20 && GameManager.Instance.paynum < 30)
             {
                 GameManager.Instance.payment = 10;
             }
-            else if (GameManager.Instance.paynum < 30 && GameManager.Instance.paynum < 40)
+            else if (GameManager.Instance.paynum >= 30 && GameManager.Instance.paynum < 40)
             {
                 GameManager.Instance.payment = 15;
             }
-            else if (GameManager.Instance.paynum < 40 && GameManager.Instance.paynum < 50)
+            else if (GameManager.Instance.paynum >= 40 && GameManager.Instance.paynum < 50)
             {
                 GameManager.Instance.payment = 20;
             }
-            else if (GameManager.Instance.paynum < 50 && GameManager.Instance.paynum < 60)
+            else if (GameManager.Instance.paynum >= 50 && GameManager.Instance.paynum < 60)
             {
                 GameManager.Instance.payment = 25;
             }
-            else if (GameManager.Instance.paynum < 60 && GameManager.Instance.paynum < 70)
+            else if (GameManager.Instance.paynum >= 60 && GameManager.Instance.paynum < 70)
             {
                 GameManager.Instance.payment = 30;
             }
-            else if (GameManager.Instance.paynum < 70 && GameManager.Instance.paynum < 80)
+            else if (GameManager.Instance.paynum >= 70 && GameManager.Instance.paynum < 80)
             {
                 GameManager.Instance.payment = 35;
             }
-            else if (GameManager.Instance.paynum < 80 && GameManager.Instance.paynum < 90)
+            else if (GameManager.Instance.paynum >= 80 && GameManager.Instance.paynum < 90)
             {
                 GameManager.Instance.payment = 40;
             }
-            else if(GameManager.Instance.paynum < 90 && GameManager.Instance.paynum < 100) 
+            else if(GameManager.Instance.paynum >= 90 && GameManager.Instance.paynum < 100) 
             {
                 GameManager.Instance.payment = 45;
             }
