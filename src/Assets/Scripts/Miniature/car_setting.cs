@@ -47,7 +47,7 @@ public class car_setting : MonoBehaviour
         {
             isStopCar = true;
             can = Instantiate(kouji);
-            GameObject Obj =(GameObject)Instantiate(newcar);
+            GameObject Obj = Instantiate(newcar);
             Obj.transform.position = mypos;
             Obj.GetComponent<car_setting>().isRightMove = isRightMove;
             Obj.GetComponent<car_setting>().isStopCar = true;

@@ -45,7 +45,7 @@ public class Jorei : MonoBehaviour
         {
             isStopDash = true;
             log = "走り禁止令で不満5%上昇";
-            walk_woman = (GameObject)Instantiate(walk_woman);
+            walk_woman = Instantiate(walk_woman);
             walk_woman.transform.position = deswoman.transform.position;
             Destroy(deswoman);
 
@@ -64,10 +64,10 @@ public class Jorei : MonoBehaviour
         {
             isStopVolunteer = true;
             log = "植林ボランティア令で不満30%上昇";
-            GameObject Tree_c1 =(GameObject) Instantiate(tree);
-            GameObject Tree_c2 = (GameObject) Instantiate(tree);
-            GameObject Tree_c3 = (GameObject) Instantiate(tree);
-            GameObject Tree_c4 = (GameObject) Instantiate(tree);
+            GameObject Tree_c1 = Instantiate(tree);
+            GameObject Tree_c2 = Instantiate(tree);
+            GameObject Tree_c3 = Instantiate(tree);
+            GameObject Tree_c4 = Instantiate(tree);
             Tree_c1.transform.position = new Vector3(20, 32.1f, 5);
             Tree_c2.transform.position = new Vector3(5, 25.7f, 5);
             Tree_c3.transform.position = new Vector3(-10, 39.9f, 5);
@@ -105,7 +105,7 @@ public class Jorei : MonoBehaviour
 
         while (true) 
         {
-            GameObject Box = (GameObject)Instantiate(Over_Box);
+            GameObject Box = Instantiate(Over_Box);
             Box.transform.position = new Vector3(0.1f, 5, -11.77f);
             box_number++;
             if (box_number >= 15) 

@@ -16,10 +16,6 @@ public class des_kouji : MonoBehaviour
     {
         Penki.transform.Rotate(new Vector3(0, 0, -5));
 
-        Image img;
-
-        img = AfterCar.GetComponent<Image>();
-
-        img.color += new Color(0, 0, 0, 0.008f);
+        AfterCar.color += new Color(0, 0, 0, 0.008f);
     }
 }

@@ -72,7 +72,7 @@ public class barcode : MonoBehaviour
 
             yield return new WaitForSeconds(0.51f);
 
-            GameObject foods = (GameObject)Instantiate(select_food);
+            GameObject foods = Instantiate(select_food);
             foods.transform.position += new Vector3(ran_x, ran_y, 0);
 
             transform.parent = Parent.transform;

@@ -42,7 +42,7 @@ public class parent : MonoBehaviour
     void des() 
     {
         code.total_food += 1;
-        code.text.text = (code.total_food + ("点")).ToString();
+        code.text.text = code.total_food + "点";
         Destroy(gameObject);
     }
 

@@ -14,7 +14,7 @@ public class car_grade_plus : MonoBehaviour
         save = grades.GetComponent<grade_save>();
 
         //Textに表示
-        point.text = ("改良 " + up + " / 5").ToString();
+        point.text = "改良 " + up + " / 5";
 
     }
 
@@ -45,7 +45,7 @@ public class car_grade_plus : MonoBehaviour
             GameManager.money -= 1000;
 
             //Textに表示
-            point.text = ("改良 " + up + " / 5").ToString();
+            point.text = "改良 " + up + " / 5";
         }
     }
 }

@@ -70,7 +70,7 @@ public class Maschine : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(0) && money >= 1000) 
         {
-            GameObject Power = (GameObject)Instantiate(Propeller);                
+            GameObject Power = Instantiate(Propeller);                
             float PowerPos_x = Powerposred.transform.position.x - 2.5f;                     //x軸のずれを修正
             float PowerPos_z = Powerposred.transform.position.z + 2.5f;                     //z軸のずれを修正
             Power.transform.position = new Vector3(PowerPos_x, -8.77f,PowerPos_z);          //発生したゲームオブジェクトを置く

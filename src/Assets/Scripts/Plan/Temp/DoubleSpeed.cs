@@ -29,19 +29,19 @@ public class DoubleSpeed : MonoBehaviour
         if (ClickSpeed == 0) 
         {
             Time.timeScale = 1;
-            SpeedText.text = ("倍速 / x1").ToString();
+            SpeedText.text = "倍速 / x1";
         }
         //1回目
         else if (ClickSpeed == 1)
         {
             Time.timeScale = 2;
-            SpeedText.text = ("倍速 / x2").ToString();
+            SpeedText.text = "倍速 / x2";
         }
         //2回目
         else if (ClickSpeed == 2)
         {
             Time.timeScale = 0.5f;
-            SpeedText.text = ("倍速 / x0.5").ToString();
+            SpeedText.text = "倍速 / x0.5";
         }
     }
 
