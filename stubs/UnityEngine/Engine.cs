@@ -151,9 +151,4 @@ namespace UnityEngine
         public static void Log(object message) => Console.WriteLine(message);
         public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }  //描画するものはない
     }
-
-    public static class Resources
-    {
-        public static Object Load(string path) => null;  //リソースは一つもない
-    }
 }

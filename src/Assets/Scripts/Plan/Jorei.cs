@@ -23,7 +23,6 @@ public class Jorei : MonoBehaviour
     void Start()
     {
         deswoman = GameObject.FindWithTag("run_woman");     //タグから検索し、代入
-        GameObject info = Resources.Load("Resources/H_info") as GameObject;
     }
 
     // Update is called once per frame

@@ -74,8 +74,6 @@ public class paper_change : MonoBehaviour
     {
         Destroy(InkanOnject);
         Destroy(InkanOnject2);
-
-        GameObject nextPaper = Camera.main.gameObject;
     }
 
     public void ClickUpperButton()

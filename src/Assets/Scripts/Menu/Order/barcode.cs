@@ -35,9 +35,6 @@ public class barcode : MonoBehaviour
         StartCoroutine("random_select");    //食品をランダムで生成
 
         store = GameObject.Find("store_c(Clone)");
-
-        GameObject cam = GameObject.Find("Main Camera");
-
     }
 
     // Update is called once per frame
