@@ -37,7 +37,7 @@ public class JobTests
         Time.timeScale = 2;
         Player.Open("title");
         Run("click TitleScreen StartClickButton", "click TitleScreen TutorialClickButton", "wait 1.5");
-        Assert.Equal((0, 0, 3f, 10, 30, 20, 20, 50f, 1f), (GameManager.money, GM.fuman, GM.haiki, GM.tempspeed, GM.temp, GameManager.maxtemp, GM.payment, GM.paynum, Time.timeScale));
+        Assert.Equal((0, 0, 3f, 10, 30, 20, 20, 50f, 1f), (GameManager.money, GM.fuman, GM.haiki, GM.tempspeed, GM.temp, GameManager.cleartime, GM.payment, GM.paynum, Time.timeScale));
         Assert.NotNull(Find("DifCanvas(Clone)"));
         Assert.Null(Find("StartButton"));
         Assert.Null(Find("tutorial_c"));
@@ -200,7 +200,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Temperature_rises_and_the_clear_comes_after_maxtemp_seconds()
+    public void Temperature_rises_and_the_clear_comes_after_cleartime_seconds()
     {
         Game();
         Assert.Equal(31, GM.temp);

@@ -70,6 +70,6 @@ public static class Player
         }
         var gm = GameManager.Instance;
         Console.WriteLine($"money={GameManager.money} temp={gm.temp} fuman={gm.fuman} haiki={gm.haiki:0.##} tempspeed={gm.tempspeed} paynum={gm.paynum:0.##} " +
-            $"payment={gm.payment} grade={gm.grade} maxtemp={GameManager.maxtemp} main={gm.isMainWindowOpen} sub={gm.isSubWindowOpen} subsub={gm.isSubSubWindowOpen}");
+            $"payment={gm.payment} grade={gm.grade} cleartime={GameManager.cleartime} main={gm.isMainWindowOpen} sub={gm.isSubWindowOpen} subsub={gm.isSubSubWindowOpen}");
     }
 }

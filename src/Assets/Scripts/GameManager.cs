@@ -4,7 +4,7 @@ public class GameManager
     public static GameManager Instance = new GameManager();
 
     public static int money;                        //所持金
-    public static int maxtemp;                      //クリア判定
+    public static int cleartime;                    //クリアまでの時間(秒)
 
     public bool isMainWindowOpen;                   //メインウインドウが開いているか
     public bool isSubWindowOpen;                    //サブウインドウが開いているか

@@ -42,10 +42,10 @@ public class CloseMainCanvas : MonoBehaviour
     public void MaschineCloseCanvas() 
     {
         //名前からゲームオブジェクトを見つける
-        GameObject Powepos = GameObject.Find("PowerPos(Clone)");
+        GameObject PowerPos = GameObject.Find("PowerPos(Clone)");
 
         //対象のゲームオブジェクトを削除
-        Destroy(Powepos);
+        Destroy(PowerPos);
 
         //メインウインドウが開いているフラグをfalseに
         GameManager.Instance.isMainWindowOpen = false;

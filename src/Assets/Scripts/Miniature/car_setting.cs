@@ -7,7 +7,7 @@ public class car_setting : MonoBehaviour
     public Canvas kouji;           //工事完了のキャンバスを生成
     private Canvas can;
 
-    private GameObject upgradeing;
+    private GameObject upgrading;
     private grade_save grade;
 
 
@@ -32,8 +32,8 @@ public class car_setting : MonoBehaviour
             moveDir = -1;
         }
 
-        upgradeing = Camera.main.gameObject;
-        grade = upgradeing.GetComponent<grade_save>();
+        upgrading = Camera.main.gameObject;
+        grade = upgrading.GetComponent<grade_save>();
 
     }
 

@@ -51,7 +51,7 @@ public class Temp : MonoBehaviour
 
     void GameClear_Temp() 
     {
-        if (StopWatch >= GameManager.maxtemp && isTempClearStop == false) 
+        if (StopWatch >= GameManager.cleartime && isTempClearStop == false) 
         {
             isTempClearStop = true;
             Instantiate(Clear);

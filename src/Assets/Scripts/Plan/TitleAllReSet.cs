@@ -8,7 +8,7 @@ public class TitleAllReSet : MonoBehaviour
         GameManager.Instance.haiki = 3f;        //廃棄率
         GameManager.Instance.tempspeed = 10;    //室温の変化上昇速度
         GameManager.Instance.temp = 30;         //ゲーム開始時の室温
-        GameManager.maxtemp = 20;               //クリア判定
+        GameManager.cleartime = 20;               //クリア判定
         GameManager.Instance.fuman = 0; //不満
         GameManager.money = 0;             //所持金
         GameManager.Instance.grade = 0; //車の改良数

@@ -9,8 +9,8 @@ public class paper_change : MonoBehaviour
     public Text num_p;                  //保存した量を表示させるテキスト
     public GameObject pap;              //書類のゲームオブジェクト
 
-    private GameObject InkanOnject;     //クリックしたときのスタンプを表示
-    private GameObject InkanOnject2;     //クリックしたときのスタンプを表示
+    private GameObject InkanObject;     //クリックしたときのスタンプを表示
+    private GameObject InkanObject2;     //クリックしたときのスタンプを表示
 
     public GameObject InkanPrefab;      //クリックしたときのスタンプを表示
     public GameObject InkanPrefab2;      //クリックしたときのスタンプを表示
@@ -58,8 +58,8 @@ public class paper_change : MonoBehaviour
             //対象のゲームオブジェクトを削除
             Destroy(pap);
 
-            Destroy(InkanOnject);
-            Destroy(InkanOnject2);
+            Destroy(InkanObject);
+            Destroy(InkanObject2);
 
             //サブサブウインドウが開いているフラグをfalseに
             GameManager.Instance.isSubSubWindowOpen = false;
@@ -72,8 +72,8 @@ public class paper_change : MonoBehaviour
     //書類を一枚処理したらスタンプを消す
     void change()
     {
-        Destroy(InkanOnject);
-        Destroy(InkanOnject2);
+        Destroy(InkanObject);
+        Destroy(InkanObject2);
     }
 
     public void ClickUpperButton()
@@ -81,7 +81,7 @@ public class paper_change : MonoBehaviour
         if (isUpperStamp == false)
         {
             isUpperStamp = true;
-            InkanOnject = Instantiate(InkanPrefab);
+            InkanObject = Instantiate(InkanPrefab);
         }
     }
 
@@ -90,7 +90,7 @@ public class paper_change : MonoBehaviour
         if (isLowerStamp == false)
         {
             isLowerStamp = true;
-            InkanOnject2 = Instantiate(InkanPrefab2);
+            InkanObject2 = Instantiate(InkanPrefab2);
         }
     }
 }
