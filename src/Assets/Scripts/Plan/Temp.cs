@@ -30,7 +30,7 @@ public class Temp : MonoBehaviour
         GameClear_Temp();
 
         temp = GameManager.Instance.temp;                    //GLスクリプトから取得
-        tempspeed = GameManager.Instance.tempspeed;          ////GLスクリプトから取得
+        tempspeed = GameManager.Instance.tempspeed;          //GLスクリプトから取得
 
         //不満が0を下回らないようにする調整
         if(GameManager.Instance.fuman <= 0) 
